@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using VMwareShortcut;
+using Xunit;
+
+public class FormMainTests : IDisposable
+{
+    const string VmwareExe = @"C:\Program Files (x86)\VMware\VMware Workstation\vmware.exe";
+    readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+    static FormMainTests()
+    {
+        // Mono's registry reads MONO_REGISTRY_PATH once, at its first use.
+        string reg = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        string key = Path.Combine(reg, "LocalMachine/software/classes/applications/vmware.exe/shell/open/command");
+        Directory.CreateDirectory(key);
+        File.WriteAllText(Path.Combine(key, "values.xml"),
+            "<values><value name=\"\" type=\"string\">&quot;" + VmwareExe + "&quot; &quot;%1&quot;</value></values>");
+        Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", reg);
+    }
+
+    public FormMainTests()
+    {
+        Directory.CreateDirectory(Path.Combine(dir, "VMware"));
+        Directory.CreateDirectory(Path.Combine(dir, "Desktop"));
+        Directory.SetCurrentDirectory(dir);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+        Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(dir, "Desktop"));
+    }
+
+    public void Dispose()
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+        Directory.SetCurrentDirectory(Path.GetTempPath());
+        Directory.Delete(dir, true);
+    }
+
+    static FormMain Start()
+    {
+        var form = new FormMain();
+        form.Show();
+        return form;
+    }
+
+    static T Find<T>(Form form, string name) where T : Control => (T)form.Controls[name];
+
+    void WriteInventory(params string[] lines) =>
+        File.WriteAllLines(Path.Combine(dir, "VMware", "inventory.vmls"), lines, Encoding.GetEncoding("shift_jis"));
+
+    [Fact]
+    public void Start_ListsOneRowPerMachineAndSkipsOtherLines()
+    {
+        WriteInventory(
+            ".encoding = \"Shift_JIS\"",
+            "vmlist1.config = \"D:\\VM\\Win10\\Win10.vmx\"",
+            "vmlist1.DisplayName = \"C:\\not a config\"",
+            "vmlist2.config = \"\"",
+            "vmlist3.config = \"VM\\relative.vmx\"",
+            "vmlist4.config = \"E:\\仮想\\開発用.vmx\"");
+
+        var rows = Find<ListView>(Start(), "lvList").Items.Cast<ListViewItem>()
+            .Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text).ToArray();
+
+        Assert.Equal(new[] { "Win10|\"D:\\VM\\Win10\\Win10.vmx\"", "開発用|\"E:\\仮想\\開発用.vmx\"" }, rows);
+    }
+
+    [Fact]
+    public void Start_WithoutInventory_OpensWithEmptyList()
+    {
+        var form = Start();
+
+        Assert.True(form.Visible);
+        Assert.Empty(Find<ListView>(form, "lvList").Items);
+    }
+
+    [Fact]
+    public void FullScreen_DefaultsOnAndIsKeptAcrossStarts()
+    {
+        var form = Start();
+        Assert.True(Find<CheckBox>(form, "chkFull").Checked);
+        Assert.Contains("<FullScreen>1</FullScreen>", File.ReadAllText(Path.Combine(dir, "VMShortcut.dat")));
+
+        Find<CheckBox>(form, "chkFull").Checked = false;
+        form.Close();
+
+        Assert.False(Find<CheckBox>(Start(), "chkFull").Checked);
+    }
+
+    [Fact]
+    public void About_OpensModalDialogThatItsButtonCloses()
+    {
+        var form = Start();
+        Form about = null;
+        bool modal = false;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            timer.Stop();
+            about = Application.OpenForms.OfType<FormAbout>().SingleOrDefault();
+            modal = about != null && about.Modal;
+            ((Button)about?.Controls["cmdOK"])?.PerformClick();
+        };
+        timer.Start();
+
+        Find<Button>(form, "cmdAbout").PerformClick();
+
+        Assert.True(modal);
+        Assert.False(about.Visible);
+    }
+}
