@@ -337,9 +337,10 @@ namespace VMwareShortcut
                     sPlayerPath = sPlayerPath.Replace("vmware.exe", "vmplayer.exe");
                 }
 
-                // This CLSID is created late-bound as the WSH shell object, whose CreateShortcut
-                // result is cast to the IWshShortcut declared above.
-                Type shellType = Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8"));
+                // The WSH shell object is created late-bound: the stand-in in stubs/ where it is
+                // built in, else the COM class of this CLSID. Its CreateShortcut result is cast to
+                // the IWshShortcut declared above.
+                Type shellType = Type.GetType("IWshRuntimeLibrary.WshShell") ?? Type.GetTypeFromCLSID(new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8"));
                 dynamic shell  = Activator.CreateInstance(shellType);
                 var link       = (IWshShortcut)shell.CreateShortcut(lnkPath);
 

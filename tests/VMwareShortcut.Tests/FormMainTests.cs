@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -9,6 +11,7 @@ using Xunit;
 public class FormMainTests : IDisposable
 {
     const string VmwareExe = @"C:\Program Files (x86)\VMware\VMware Workstation\vmware.exe";
+    const string Vmx = "\"D:\\VM\\Win10\\Win10.vmx\"";
     readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
     static FormMainTests()
@@ -109,5 +112,67 @@ public class FormMainTests : IDisposable
 
         Assert.True(modal);
         Assert.False(about.Visible);
+    }
+
+    // Target and arguments of a shortcut on the desktop, as lnkinfo (liblnk-utils) reads them.
+    string ReadLink(string name)
+    {
+        var info = new ProcessStartInfo("lnkinfo", "\"" + Path.Combine(dir, "Desktop", name + ".lnk") + "\"")
+            { RedirectStandardOutput = true, UseShellExecute = false };
+        using (var p = Process.Start(info))
+        {
+            return string.Join("|", p.StandardOutput.ReadToEnd().Split('\n').Select(l => l.Trim())
+                .Where(l => l.StartsWith("Local path") || l.StartsWith("Command line arguments"))
+                .Select(l => l.Substring(l.IndexOf(": ") + 2)));
+        }
+    }
+
+    FormMain StartWithOneMachine()
+    {
+        WriteInventory("vmlist1.config = " + Vmx);
+        var form = Start();
+        Find<ListView>(form, "lvList").Items[0].Focused = true;
+        return form;
+    }
+
+    [Fact]
+    public void WorkstationShortcut_ReplacesOldOneAndFollowsFullScreen()
+    {
+        File.WriteAllText(Path.Combine(dir, "Desktop", "Win10.lnk"), "old");
+        var form = StartWithOneMachine();
+
+        Find<Button>(form, "cmdMake").PerformClick();
+        Assert.Equal(VmwareExe + "|-X " + Vmx, ReadLink("Win10"));
+
+        Find<CheckBox>(form, "chkFull").Checked = false;
+        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(Find<ListView>(form, "lvList"), new object[] { EventArgs.Empty });
+        Assert.Equal(VmwareExe + "|-x " + Vmx, ReadLink("Win10"));
+    }
+
+    [Fact]
+    public void PlayerShortcut_TargetsVmplayerAndFollowsFullScreen()
+    {
+        var form = StartWithOneMachine();
+        string vmplayerExe = VmwareExe.Replace("vmware.exe", "vmplayer.exe");
+
+        Find<Button>(form, "cmdMake2").PerformClick();
+        Assert.Equal(vmplayerExe + "|-X " + Vmx, ReadLink("Win10"));
+
+        Find<CheckBox>(form, "chkFull").Checked = false;
+        Find<Button>(form, "cmdMake2").PerformClick();
+        Assert.Equal(vmplayerExe + "|" + Vmx, ReadLink("Win10"));
+    }
+
+    [Fact]
+    public void Shortcut_WithNothingSelected_IsNotMade()
+    {
+        WriteInventory("vmlist1.config = " + Vmx);
+        var form = Start();
+
+        Find<Button>(form, "cmdMake").PerformClick();
+        Find<Button>(form, "cmdMake2").PerformClick();
+
+        Assert.Empty(Directory.GetFiles(Path.Combine(dir, "Desktop")));
     }
 }
