@@ -14,12 +14,13 @@ namespace IWshRuntimeLibrary
 {
     //Windows-shortcut Library--------------------
 
-    [ComImport, DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [ComImport, DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWshShortcut
     {
         /// <summary>
         /// DispIds must match the WSH shortcut object's dispatch ids, since calls are routed by
-        /// these numbers.
+        /// these numbers through IDispatch; this declaration leaves out members, so it must not
+        /// be called through the vtable.
         /// </summary>
         [DispId(0)]
         string FullName { [return: MarshalAs(UnmanagedType.BStr)]  [DispId(0)] get; }
