@@ -103,7 +103,7 @@ namespace VMwareShortcut
         public string vmdir;
         public string[] item;
         public int    iFullScreen;
-        public string vmplayerdir;
+        public string vmwarepath;
 
         public FormMain()
         {
@@ -123,23 +123,23 @@ namespace VMwareShortcut
             
             //VMware Workstaionのパスをレジストリから取得
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Applications\vmware.exe\shell\open\command", false);
-            vmplayerdir = "";
+            vmwarepath = "";
             if (regKey != null)
             {
-                vmplayerdir = (string)regKey.GetValue("") ?? "";
+                vmwarepath = (string)regKey.GetValue("") ?? "";
                 regKey.Close();
             }
-            if (!vmplayerdir.Equals(""))
+            if (!vmwarepath.Equals(""))
             {
                 int pos1 = 1;
                 // The registry command value is expected to start with a quoted exe path, so the
                 // path runs from index 1 to the next quote. For "\"C:\\P\\vmware.exe\" \"%1\"" the
                 // closing quote is at 16, giving Substring(1, 15). With no closing quote the whole
                 // value is kept as is.
-                int pos2 = vmplayerdir.IndexOf('"', 1);
+                int pos2 = vmwarepath.IndexOf('"', 1);
                 if (pos2 != -1)
                 {
-                    vmplayerdir = vmplayerdir.Substring(pos1, pos2 - pos1);
+                    vmwarepath = vmwarepath.Substring(pos1, pos2 - pos1);
                 }
             }
 
@@ -303,7 +303,7 @@ namespace VMwareShortcut
                 string sPath  = lvList.Items[iser].SubItems[1].Text;
                 string sArgument;
                 string sLinkName = sName + ".lnk";
-                string sWork  = Path.GetDirectoryName(vmplayerdir);
+                string sWork  = Path.GetDirectoryName(vmwarepath);
 
                 // Full screen takes priority and passes "-X" for both editions; otherwise only the
                 // full edition gets "-x", and the player gets the bare path.
@@ -330,7 +330,7 @@ namespace VMwareShortcut
                 }
                 catch { }
 
-                string sPlayerPath = vmplayerdir;
+                string sPlayerPath = vmwarepath;
                 if (itype == 2)
                 {
                     // The player edition is assumed to sit beside vmware.exe in the same folder,
@@ -352,7 +352,7 @@ namespace VMwareShortcut
                 link.Description      = sName;
                 // The icon always comes from the full edition executable, index 0, even for player
                 // shortcuts.
-                link.IconLocation     = vmplayerdir + @",0";
+                link.IconLocation     = vmwarepath + @",0";
                 link.Save();
 
                 // Both COM objects are released explicitly so the shell object is not held until
