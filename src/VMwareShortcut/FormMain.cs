@@ -116,10 +116,10 @@ namespace VMwareShortcut
             curdir = Directory.GetCurrentDirectory();
             
             //仮想マシンのディレクトリ
-            vmdir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\VMware";
+            vmdir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\VMware";
             
             //デスクトップのディレクトリ
-            desktopdir = System.Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            desktopdir = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             
             //VMware Workstaionのパスをレジストリから取得
             RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Classes\Applications\vmware.exe\shell\open\command", false);
@@ -173,7 +173,7 @@ namespace VMwareShortcut
                 string cdata  = "";
                 int begin, end;
 
-                StreamReader sr = new StreamReader(inventory, System.Text.Encoding.GetEncoding("shift_jis"));
+                StreamReader sr = new StreamReader(inventory, Encoding.GetEncoding("shift_jis"));
                 while ((sLine = sr.ReadLine()) != null)
                 {
                     // Only inventory lines mentioning ".config" are read; the text between the
@@ -215,11 +215,9 @@ namespace VMwareShortcut
         //データセーブ
         public void saveString()
         {
-            XmlTextWriter textWriter = null;
-
             // The settings file sits in the current directory, not beside the executable, so a
             // different start directory reads and writes a different file.
-            textWriter = new XmlTextWriter(curdir + @"\VMShortcut.dat", new UTF8Encoding());
+            XmlTextWriter textWriter = new XmlTextWriter(curdir + @"\VMShortcut.dat", new UTF8Encoding());
             textWriter.Formatting = Formatting.Indented;
             
             textWriter.WriteStartElement("VMShortcut");
@@ -245,7 +243,7 @@ namespace VMwareShortcut
                     {
                         // Any number other than 1 read from the file shows as unchecked; a
                         // non-numeric value throws here, during Load.
-                        iFullScreen = System.Int32.Parse(kreader.ReadString());
+                        iFullScreen = int.Parse(kreader.ReadString());
                     }
                 }
                 kreader.Close();
@@ -320,7 +318,7 @@ namespace VMwareShortcut
                     sArgument = sPath;
                 }
 
-                string lnkPath    = System.IO.Path.Combine(desktopdir, sLinkName);
+                string lnkPath    = Path.Combine(desktopdir, sLinkName);
 
                 try
                 {
